@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using NumberRoute;
 
 namespace ZalnoVan
 {
@@ -94,8 +95,8 @@ namespace ZalnoVan
             {
                 Command[n] = new CommandPanel(TextWidth);
                 Command[n].Location = new Point(0, Command[0].Height * n);
-                Command[n].SelectionEvent += new CommandEventDelegate(Commands_SelectionEvent); // このフォームでSelectionEventへ登録
-                Command[n].ExecutionEvent += new CommandEventDelegate(Commands_ExecutionEvent); // このフォームでExecutionEventへ登録
+                Command[n].SelectionEvent += new NumberRoute.CommandEventDelegate(Commands_SelectionEvent); // このフォームでSelectionEventへ登録
+                Command[n].ExecutionEvent += new NumberRoute.CommandEventDelegate(Commands_ExecutionEvent); // このフォームでExecutionEventへ登録
                 this.Controls.Add(Command[n]);
             }
             //---------------------------

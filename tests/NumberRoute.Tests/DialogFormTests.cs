@@ -11,11 +11,6 @@ namespace NumberRoute.Tests
     // DialogForm.exe の仕事 (JOBS.md 11, 12) を Program.Main から確かめる
     public class DialogFormTests
     {
-        private static bool isVisible(ProgramRun Run, string FormName)
-        {
-            return Run.read(() => Run.getField<Form>(FormName).Visible);
-        }
-
         // キーを入力して入力ボタンを押します
         private static void enterKey(ProgramRun Run, string Key)
         {
@@ -31,7 +26,7 @@ namespace NumberRoute.Tests
             {
                 Form Main = Run.getField<Form>("MainForm");
 
-                Assert.True(isVisible(Run, "MainForm"));
+                Assert.True(Run.isVisible("MainForm"));
                 Assert.Equal("ライセンス認証", Run.read(() => Main.Text));
                 Assert.Equal(new[] { "ライセンスキーを入力して下さい。" }, Run.getLabelTexts(Main));
                 Assert.True(Run.read(() => ProgramRun.getAll<TextBox>(Main).Single().Visible));
@@ -49,14 +44,14 @@ namespace NumberRoute.Tests
             {
                 enterKey(Run, Key);
 
-                Assert.True(isVisible(Run, "UnsuccessMessage"));
+                Assert.True(Run.isVisible("UnsuccessMessage"));
                 Assert.Equal(new[] { "認証に失敗しました。", "入力したライセンスキーを確認して下さい。" },
                     Run.getLabelTexts(Run.getField<Form>("UnsuccessMessage")));
                 Assert.False(File.Exists(Path.Combine(Run.Folder, "User.lcs")));
 
                 Run.press(Run.getField<Form>("UnsuccessMessage"), "了解");
-                Assert.False(isVisible(Run, "UnsuccessMessage"));
-                Assert.True(isVisible(Run, "MainForm"));
+                Assert.False(Run.isVisible("UnsuccessMessage"));
+                Assert.True(Run.isVisible("MainForm"));
             }
         }
 
@@ -67,10 +62,10 @@ namespace NumberRoute.Tests
             {
                 enterKey(Run, "");
 
-                Assert.True(isVisible(Run, "AlreadyMessage"));
+                Assert.True(Run.isVisible("AlreadyMessage"));
                 Assert.Equal(new[] { "既に認証済みです。(ユーザファイルが存在します)" },
                     Run.getLabelTexts(Run.getField<Form>("AlreadyMessage")));
-                Assert.False(isVisible(Run, "UnsuccessMessage"));
+                Assert.False(Run.isVisible("UnsuccessMessage"));
             }
         }
     }

@@ -52,11 +52,6 @@ namespace NumberRoute.Tests
             return Run.read(() => ProgramRun.getAll<Label>(Run.getField<NRPuzzleForm>("PlayingForm")).Select(l => l.BackColor).ToArray());
         }
 
-        private static bool isVisible(ProgramRun Run, string FormName)
-        {
-            return Run.read(() => Run.getField<Form>(FormName).Visible);
-        }
-
         // 移動回数フォームの「回数 ／ 最小回数」
         private static string[] getCounter(ProgramRun Run)
         {
@@ -95,16 +90,16 @@ namespace NumberRoute.Tests
                 TitleForm Title = Run.getField<TitleForm>("OpeningForm");
                 MessageDialog Notice = Run.getField<MessageDialog>("NotYetActivationMessage1");
 
-                Assert.True(isVisible(Run, "OpeningForm"));
+                Assert.True(Run.isVisible("OpeningForm"));
                 Assert.Equal(new[] { "NumberRoute" }, Run.getLabelTexts(Title));
                 Assert.Equal(SEVEN_LEVELS, Run.read(() => getItems(Title)));
                 Assert.Equal("開始", Run.read(() => ProgramRun.getAll<Button>(Title).Single().Text));
-                Assert.True(isVisible(Run, "NotYetActivationMessage1"));
+                Assert.True(Run.isVisible("NotYetActivationMessage1"));
                 Assert.Equal(new[] { "ライセンス認証を行うと選択出来るレベルが増えます。" }, Run.getLabelTexts(Notice));
 
                 Run.press(Notice, "了解");
-                Assert.False(isVisible(Run, "NotYetActivationMessage1"));
-                Assert.False(isVisible(Run, "MainForm"));
+                Assert.False(Run.isVisible("NotYetActivationMessage1"));
+                Assert.False(Run.isVisible("MainForm"));
             }
         }
 
@@ -119,7 +114,7 @@ namespace NumberRoute.Tests
             {
                 OperationForm Main = Run.getField<OperationForm>("MainForm");
 
-                Assert.Equal(UserFile != null, isVisible(Run, "CannotActivationMessage"));
+                Assert.Equal(UserFile != null, Run.isVisible("CannotActivationMessage"));
                 Assert.Equal(new[] { "認証に失敗しました。再びライセンス認証を行って下さい。" },
                     Run.getLabelTexts(Run.getField<MessageDialog>("CannotActivationMessage")));
                 Assert.Equal(SEVEN_LEVELS, Run.read(() => getItems(Run.getField<TitleForm>("OpeningForm"))));
@@ -137,10 +132,10 @@ namespace NumberRoute.Tests
             {
                 startGame(Run, SEVEN_LEVELS[Level]);
 
-                Assert.False(isVisible(Run, "OpeningForm"));
-                Assert.True(isVisible(Run, "MainForm") && isVisible(Run, "PlayingForm") && isVisible(Run, "TimesForm") && isVisible(Run, "ScoreForm"));
-                Assert.Equal(Level == 0, isVisible(Run, "DescriptionForm"));
-                Assert.True(isVisible(Run, "NotYetActivationMessage2"));
+                Assert.False(Run.isVisible("OpeningForm"));
+                Assert.True(Run.isVisible("MainForm") && Run.isVisible("PlayingForm") && Run.isVisible("TimesForm") && Run.isVisible("ScoreForm"));
+                Assert.Equal(Level == 0, Run.isVisible("DescriptionForm"));
+                Assert.True(Run.isVisible("NotYetActivationMessage2"));
                 Assert.Equal(new[] { "ライセンス認証を行うと保存ボタンが有効になります。" },
                     Run.getLabelTexts(Run.getField<MessageDialog>("NotYetActivationMessage2")));
                 Assert.Equal(5, Run.read(() => getCommandButtons(Run.getField<OperationForm>("MainForm")).Length));
@@ -180,11 +175,11 @@ namespace NumberRoute.Tests
                 Assert.Equal("1", getCounter(Run)[0]);
                 pressArrow(Run, Solve);
                 Assert.Equal(Start, getBoard(Run));
-                Assert.False(isVisible(Run, "GameClearedMessage"));
+                Assert.False(Run.isVisible("GameClearedMessage"));
                 pressArrow(Run, Solve);
                 Assert.Equal("3", getCounter(Run)[0]);
-                Assert.True(isVisible(Run, "GameClearedMessage"));
-                Assert.False(isVisible(Run, "PerfectGameMessage"));
+                Assert.True(Run.isVisible("GameClearedMessage"));
+                Assert.False(Run.isVisible("PerfectGameMessage"));
                 Assert.Equal(new[] { "！！！！！クリア！！！！！" }, Run.getLabelTexts(Run.getField<MessageDialog>("GameClearedMessage")));
                 string[] ScoreText = Run.getLabelTexts(Score);
                 Assert.Equal(new[] { "ゲーム数", "： 1", "パーフェクト", "： 0", "パーフェクト率", "： 0％", "クリア", "： 1", "クリア率", "： 100％" },
@@ -192,14 +187,14 @@ namespace NumberRoute.Tests
 
                 // ゲームの説明の次へはタイトルに戻る
                 Run.press(Run.getField<MessageDialog>("GameClearedMessage"), "次へ");
-                Assert.True(isVisible(Run, "OpeningForm"));
-                Assert.False(isVisible(Run, "GameClearedMessage") || isVisible(Run, "PlayingForm") || isVisible(Run, "MainForm"));
+                Assert.True(Run.isVisible("OpeningForm"));
+                Assert.False(Run.isVisible("GameClearedMessage") || Run.isVisible("PlayingForm") || Run.isVisible("MainForm"));
 
                 // 最小回数で解くとパーフェクト、ルートが青くなる
                 startGame(Run, "ゲームの説明");
                 int[][] Next = getBoard(Run);
                 pressArrow(Run, Run.read(() => findSolvingArrow(Next)));
-                Assert.True(isVisible(Run, "PerfectGameMessage"));
+                Assert.True(Run.isVisible("PerfectGameMessage"));
                 Assert.Equal(new[] { "！！！！！パーフェクト！！！！！" }, Run.getLabelTexts(Run.getField<MessageDialog>("PerfectGameMessage")));
                 Assert.Equal(new[] { "ゲーム数", "： 2", "パーフェクト", "： 1", "パーフェクト率", "： 50％", "クリア", "： 2", "クリア率", "： 100％" },
                     Run.getLabelTexts(Score).Where(t => t != ""));
@@ -224,13 +219,13 @@ namespace NumberRoute.Tests
                 pressCommand(Run, 0);
                 Assert.Equal("0", getCounter(Run)[0]);
                 Assert.InRange(int.Parse(getCounter(Run)[2]), 5, 30);
-                Assert.False(isVisible(Run, "DescriptionForm"));
+                Assert.False(Run.isVisible("DescriptionForm"));
                 Assert.DoesNotContain(0, getBoard(Run).SelectMany(c => c));
 
                 Run.act(() => Main.selectItem(0, "ゲームの説明"));
                 pressCommand(Run, 0);
                 Assert.Equal(new[] { "0", "／", "1" }, getCounter(Run));
-                Assert.True(isVisible(Run, "DescriptionForm"));
+                Assert.True(Run.isVisible("DescriptionForm"));
             }
         }
 
@@ -243,11 +238,11 @@ namespace NumberRoute.Tests
                 startGame(Run, "ゲームの説明");
                 int[][] Start = getBoard(Run);
                 pressArrow(Run, Run.read(() => findSolvingArrow(Start)));
-                Assert.True(isVisible(Run, "PerfectGameMessage"));
+                Assert.True(Run.isVisible("PerfectGameMessage"));
 
                 // 今のゲームに再挑戦: 開始時の盤面、回数0、青いのはスタートとゴールだけ
                 pressCommand(Run, 1);
-                Assert.False(isVisible(Run, "PerfectGameMessage"));
+                Assert.False(Run.isVisible("PerfectGameMessage"));
                 Assert.Equal(Start, getBoard(Run));
                 Assert.Equal(new[] { "0", "／", "1" }, getCounter(Run));
                 Assert.Equal(2, getCellColors(Run).Count(c => c == NRPuzzleForm.ROUTE_COLOR));

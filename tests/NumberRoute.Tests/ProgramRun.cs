@@ -129,6 +129,12 @@ namespace NumberRoute.Tests
             return (T)UiForm.Invoke(Read);
         }
 
+        // Program のフォームが表示中か取得します
+        public bool isVisible(string FormName)
+        {
+            return read(() => getField<Form>(FormName).Visible);
+        }
+
         // 指定した文字のボタンを押します
         public void press(Control Parent, string ButtonText)
         {

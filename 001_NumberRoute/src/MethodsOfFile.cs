@@ -296,6 +296,9 @@ namespace NumberRoute {
 			else {
 				readString = shapeGetLines(DirectoryName, FileName, FileExtension, ReadLine);
 			}
+			if (readString.Length == 0) {
+				return "";
+			}
 			if (readString.Length < ReadLine) {
 				lastLine = readString.Length - 1;
 			}else if (ReadLine <= 0) {

@@ -232,6 +232,7 @@ namespace NumberRoute
             }
             int TotalLineQty = 0;
             int tmpPoint = 0;
+            int tmpLine = 0;//Lines to scroll out
             for (int i = 0; i < TextLineQty; i++)
             {
 
@@ -241,18 +242,19 @@ namespace NumberRoute
                 if (tmpPoint < Magnification)
                 {
                     tmpPoint += this.TextLabel[i][0].Height / BASE_TEXT_HIGHT;
+                    tmpLine++;
                 }
             }          
             
 
-            if (TotalLineQty == this.LineQty)
+            if (this.LineQty <= TotalLineQty)
             {
                 //Panel is Full
-                int tmpp;//i+tmpPoint
+                int tmpp;//i+tmpLine
                 int tmpMag;
                 for (int i = 0; i < TextLineQty; i++)
                 {
-                    tmpp = i + tmpPoint;
+                    tmpp = i + tmpLine;
 
                     if (tmpp < this.LineQty)
                     {
@@ -260,8 +262,14 @@ namespace NumberRoute
                         setTextFont(i, tmpMag);
                         TextLabel[i][0].Text = this.TextLabel[tmpp][0].Text;
                     }
+                    else
+                    {
+                        //Clear a Line below the shifted Lines
+                        setTextFont(i, MIN_MAGNIFICATION);
+                        TextLabel[i][0].Text = "";
+                    }
                 }
-                int BellowLineQty = TextLineQty - tmpPoint;
+                int BellowLineQty = TextLineQty - tmpLine;
 
                 this.setTextFont(BellowLineQty, Magnification);
                 this.TextLabel[BellowLineQty][0].Text = DisplayText;

@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace NumberRoute.Tests
@@ -115,6 +116,51 @@ namespace NumberRoute.Tests
             });
         }
 
+        // 大きな盤面: 3方向ルートが99番目で端に着くとやり直し、枝は99で止まる (シード値で再現)
+        [Theory]
+        [InlineData(33, 10, 0)]
+        [InlineData(50, 1, 47514)]
+        public void SetRouteNumberOnLargeGridStaysWithinDisplayNumbers(int GridQty, int RouteLevel, int Seed)
+        {
+            ProgramRun.onUiThread(() =>
+            {
+                NRPuzzleForm Puzzle = new NRPuzzleForm(GridQty);
+                typeof(NRPuzzleForm).GetField("SeedValue", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Puzzle, Seed);
+                Puzzle.initLabel();
+                Puzzle.setRouteNumber(RouteLevel);
+                int[] Numbers = Puzzle.getLabelNumber().SelectMany(n => n).ToArray();
+                Assert.Equal(1, Numbers[0]);
+                if (RouteLevel == NRPuzzleForm.ROUTE_LEVEL[5])
+                {
+                    // やり直す前の数字は残らない
+                    Assert.Equal(Numbers.Max(), Numbers.Count(n => n != 0));
+                }
+                Puzzle.setRandomNumber();
+                Assert.True(Puzzle.checkNumberRoute());
+            });
+        }
+
+        // 説明文の追加: 満杯なら上の行を送り出し、倍率の大きい行があっても下に残る行は消える
+        [Fact]
+        public void AddTextScrollsFullPanelByLinesOfEachHeight()
+        {
+            ProgramRun.onUiThread(() =>
+            {
+                TextForm Text = new TextForm(100, 4);
+                Func<string[]> getTexts = () => ProgramRun.getAll<System.Windows.Forms.Label>(Text).Select(l => l.Text).ToArray();
+                string[] Lines = { "A", "B", "C", "D" };
+                for (int i = 0; i < Lines.Length; i++)
+                {
+                    Text.setText(i, Lines[i]);
+                }
+                Text.setTextFont(0, 2);
+                Text.addText("E");
+                Assert.Equal(new[] { "B", "C", "D", "E" }, getTexts());
+                Text.addText("F", 2);
+                Assert.Equal(new[] { "D", "E", "F", "" }, getTexts());
+            });
+        }
+
         [Fact]
         public void MethodsOfFileWritesAppendsReadsAndDeletesInFolder()
         {
@@ -132,6 +178,8 @@ namespace NumberRoute.Tests
                 Assert.Equal(new[] { "a,b", "c", "d" }, MethodsOfFile.getLines(Directory1, "Test", ".dat"));
                 Assert.Equal("c", MethodsOfFile.getLine(Directory1, "Test", ".dat", 2));
                 Assert.Equal("d", MethodsOfFile.getLine(Directory1, "Test", ".dat", 9));
+                MethodsOfFile.writeToNewFile(Directory1, "Empty", ".dat");
+                Assert.Equal("", MethodsOfFile.getLine(Directory1, "Empty", ".dat", 1));
 
                 MethodsOfFile.deleteFile(Directory1, "Test", ".dat");
                 Assert.False(MethodsOfFile.existFile(Directory1, "Test", ".dat"));
@@ -139,6 +187,30 @@ namespace NumberRoute.Tests
                 MethodsOfFile.writeToNewFile("User", ".lcs", "key", MethodsOfFile.READ_ONLY);
                 Assert.Equal("key", MethodsOfFile.getLine("User.lcs", 1));
                 Assert.True(File.GetAttributes(Path.Combine(Folder, "User.lcs")).HasFlag(FileAttributes.ReadOnly));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        // 両方のプログラムの素数取得: 1回ごとに違う乱数で選ぶ
+        [Fact]
+        public void GetPrimeNumberPicksEachPrimeWithItsOwnRandomNumber()
+        {
+            string Folder = Path.Combine(Path.GetTempPath(), "NumberRoute.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(Path.Combine(Folder, "Prime.txt"), "2,3,5,7,11,13,17,19,23,29,\n31,37,41,43,47,53,59,61,67,71");
+            Environment.CurrentDirectory = Folder;
+            try
+            {
+                Func<int, int[]> DialogPrime = Qty => (int[])typeof(DialogForm::ZalnoVan.MessageDialog).Assembly
+                    .GetType("ZalnoVan.MethodsOfNumber").GetMethod("getPrimeNumber").Invoke(null, new object[] { Qty });
+                foreach (Func<int, int[]> Prime in new Func<int, int[]>[] { MethodsOfNumber.getPrimeNumber, DialogPrime })
+                {
+                    Assert.True(2 < Prime(20).Distinct().Count());
+                }
             }
             finally
             {

@@ -34,12 +34,15 @@ namespace ZalnoVan {
 
       //素数格納変数の確保
       int[] PrimeNumber = new int[NumberQty];
+
+      //乱数のシード値（取得ごとに変える）
+      int SeedValue = Environment.TickCount;
       
       //要求された数だけ、ランダムに素数を取得する。
       for (int Order = 0; Order < NumberQty; Order++) {
 
         //乱数を生成し、リストの番号を決定する。
-        int Ramdom = createRandomNumber(adPrimeList.Length - 1);
+        int Ramdom = createRandomNumber(SeedValue++, new int[] { adPrimeList.Length - 1 });
 
         //乱数に対応した素数を決定し、素数格納変数に格納する。
         PrimeNumber[Order] = int.Parse(adPrimeList[Ramdom]);

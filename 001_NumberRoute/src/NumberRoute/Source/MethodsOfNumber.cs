@@ -37,12 +37,14 @@ namespace NumberRoute
             int[] PRINUM = new int[NumberQty];
             // {Count} = 0
             int Count = 0;
+            // {SeedValue} = {Environment.TickCount}{}
+            int SeedValue = Environment.TickCount;
             // [繰り返す()]<子>
             // loop{Count < NumberQty} ; {Count++}
             for (; Count < NumberQty; Count++)
             {
-                // {RandomNum} = createRandomNumber(String[].Length - 1){}
-                int RandomNum = createRandomNumber(PRIME.Length - 1);
+                // {RandomNum} = createRandomNumber({SeedValue++} , {String[].Length - 1}){}
+                int RandomNum = createRandomNumber(SeedValue++, new int[] { PRIME.Length - 1 });
                 // {PRINUM[Count]} = Int32.Parse(String[RandomNum]){}
                 PRINUM[Count] = Int32.Parse(PRIME[RandomNum]);
             }

@@ -532,10 +532,11 @@ namespace NumberRoute
                 if (NextNumber == MAX_DISPLAY_NUMBER)
                 {
                     if (RouteNumber[PreNumber][0] != MaxPosition
-                        && RouteNumber[PreNumber][1] != MaxPosition)
+                        || RouteNumber[PreNumber][1] != MaxPosition)
                     {
                         for(int ClearNumber = 0; ClearNumber< MAX_DISPLAY_NUMBER; ClearNumber++)
                         {
+                            setNumber(RouteNumber[ClearNumber][0], RouteNumber[ClearNumber][1], INITIAL_NUMBER);
                             RouteNumber[ClearNumber][0] = 0;
                             RouteNumber[ClearNumber][1] = 0;
                         }
@@ -543,7 +544,7 @@ namespace NumberRoute
                         PreX = 0;
                         PreY = 0;
 
-                        PreNumber = 0;
+                        PreNumber = -1;
 
                         continue;
                     }
@@ -723,6 +724,12 @@ namespace NumberRoute
                     int PreNumber = j + 1;
 
                     setNumber(RouteNumber[j][0], RouteNumber[j][1], PreNumber);
+
+                    if (PreNumber == MAX_DISPLAY_NUMBER)
+                    {
+                        // 表示できる最大の数字で枝の終了
+                        break;
+                    }
 
                     int[] KeyScnd = { 1, 4 };
                     int RandomScnd = MethodsOfNumber.createRandomNumber(SeedValue++, KeyScnd);

@@ -5,12 +5,12 @@ namespace NumberRoute {
 
   internal static partial class Program {
 
-    // 1 show開始時の変数
+    // show開始時の変数
     private static int OpeningLocationX, MainLocationX, PlayingLocationX, DescriptionLocationX;
     private static int OpeningLocationY, MainLocationY, PlayingLocationY, DescriptionLocationY;
     private static readonly int ADJUSTMENT = 15;
 
-    // 2 サイズ取得用の変数
+    // サイズ取得用の変数
     private static int MainWidth, PlayingWidth, DescriptionWidth, SystemWidth;
     private static int ScreenWidth = Screen.PrimaryScreen.Bounds.Width;
     private static int MainHeight, PlayingHeight, DescriptionHeight, SystemHeight;
@@ -28,13 +28,13 @@ namespace NumberRoute {
     private static readonly int TIMES_MAGNIFICATION = 2;
     private static readonly int COMMAND_QTY = 5;
 
-    // 3 乱数用の変数
+    // 乱数用の変数
     private static int SeedValue = Environment.TickCount;
 
-    // 4 表示レベル用の変数
+    // 表示レベル用の変数
     private static int DisplayLevel = 0;
 
-    // 5 プログラム用定数
+    // プログラム用定数
     // タイトル定数
     private static readonly String TITLE = "NumberRoute";
     private static readonly String TIMES_TITLE = "移動回数";
@@ -759,7 +759,7 @@ namespace NumberRoute {
     private static void moveLineNumber(int MoveLineQty) {
       int[] NowMode = new int[MoveLineQty];
       int[] NowNumber = new int[MoveLineQty];
-      int[] BeforeMode = new int[MoveLineQty];
+      int[] NowPosition = new int[MoveLineQty];
       for (int i = 0; i < MoveLineQty; i++) {
         bool retryCheckingNumber = true;
         while (retryCheckingNumber) {
@@ -771,36 +771,36 @@ namespace NumberRoute {
           if (MainForm.getItem(0)==CHOICE_TEXT_OF_LEVEL[0]) {
             NowNumber[i] = 1;
           } else {
-            int[] NumberOption = {1, (int)Math.Floor((double)(GRID_QTY / 2))};
+            int[] NumberOption = {1, GRID_QTY / 2};
             NowNumber[i] = MethodsOfNumber.createRandomNumber(SeedValue++,NumberOption);
           }
 
           int[] PositionOption = {0, GRID_QTY - 1};
-          BeforeMode[i] = MethodsOfNumber.createRandomNumber(SeedValue++,PositionOption);
+          NowPosition[i] = MethodsOfNumber.createRandomNumber(SeedValue++,PositionOption);
 
-          if (0 < i && Math.Abs(NowMode[i] - NowMode[i - 1])==2 && BeforeMode[i]==BeforeMode[i-1]) {
+          if (0 < i && Math.Abs(NowMode[i] - NowMode[i - 1])==2 && NowPosition[i]==NowPosition[i-1]) {
             retryCheckingNumber = true;
           }
         }
 
         if (NowMode[i]==1) {
           for (int j = 0; j < NowNumber[i]; j++) {
-            PlayingForm.moveNumberToTop(BeforeMode[i]);
+            PlayingForm.moveNumberToTop(NowPosition[i]);
           }
         }
         if (NowMode[i]==2) {
           for (int j = 0; j < NowNumber[i]; j++) {
-            PlayingForm.moveNumberToLeft(BeforeMode[i]);
+            PlayingForm.moveNumberToLeft(NowPosition[i]);
           }
         }
         if (NowMode[i]==3) {
           for (int j = 0; j < NowNumber[i]; j++) {
-            PlayingForm.moveNumberToBottom(BeforeMode[i]);
+            PlayingForm.moveNumberToBottom(NowPosition[i]);
           }
         }
         if (NowMode[i]==4) {
           for (int j = 0; j < NowNumber[i]; j++) {
-            PlayingForm.moveNumberToRight(BeforeMode[i]);
+            PlayingForm.moveNumberToRight(NowPosition[i]);
           }
         }
         MinPlayTimes += NowNumber[i];
@@ -882,11 +882,11 @@ namespace NumberRoute {
       //判定
       if (Decoding) {//認証できた場合
         //条件作成
-        bool LicenseSaveExit = true;
+        bool LicenseSaveExist = true;
         //判定　Dataフォルダの判定
         for (int i = 0; i < SAVE_DATA.Length; i++) {
           if (!MethodsOfFile.existFile(DATA_DIRECTORY, SAVE_DATA[i], DATA_EXTENSION)) {
-            LicenseSaveExit = false;
+            LicenseSaveExist = false;
           }
         }
         //TitleFormのAdd処理
@@ -896,7 +896,7 @@ namespace NumberRoute {
         OpeningForm.addItem(CHOICE_TEXT_OF_LEVEL[11]);
         OpeningForm.addItem(CHOICE_TEXT_OF_LEVEL[12]);
         OpeningForm.selectItem(CHOICE_TEXT_OF_LEVEL[0]);
-        if (LicenseSaveExit) {
+        if (LicenseSaveExist) {
           OpeningForm.addItem(SAVE_CHOICE_TEXT);
           OpeningForm.selectItem(SAVE_CHOICE_TEXT);
         }
@@ -911,11 +911,11 @@ namespace NumberRoute {
         //OperationFormCのAdd処理
         MainForm.setEnabled(2, true);
         //OperationFormDのAdd処理
-        if (LicenseSaveExit) {
+        if (LicenseSaveExist) {
           MainForm.setEnabled(3, true);
         }
         //OperationFormEのAdd処理
-        if (LicenseSaveExit) {
+        if (LicenseSaveExist) {
           MainForm.setEnabled(4, true);
         }
       }

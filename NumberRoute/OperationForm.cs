@@ -175,12 +175,12 @@ namespace NumberRoute
         /// </returns>
         public string[] getCommandText( int Order )
         {
-            string[] Command = { "", "" };
+            string[] CommandText = { "", "" };
             if (0 <= Order && Order < CommandQty)
             {
-                Command = this.Command[Order].getCommandText();
+                CommandText = Command[Order].getCommandText();
             }
-            return Command;
+            return CommandText;
         }
 
         /// <summary>

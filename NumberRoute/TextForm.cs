@@ -46,8 +46,8 @@ namespace NumberRoute
             }
             this.Text = FormTitle;
 
-            int[] tmpWidge = { TextWidth };
-            shapeTextForm(tmpWidge, NeededLineQty);
+            int[] tmpWidth = { TextWidth };
+            shapeTextForm(tmpWidth, NeededLineQty);
 
         }
 
@@ -73,8 +73,8 @@ namespace NumberRoute
             }
             this.Text = FormTitle;
 
-            int[] tmpWidge = { TextWidth };
-            shapeTextForm(tmpWidge, MIN_LINE_QTY);
+            int[] tmpWidth = { TextWidth };
+            shapeTextForm(tmpWidth, MIN_LINE_QTY);
 
         }
 
@@ -87,8 +87,8 @@ namespace NumberRoute
             }
             this.Text = FormTitle;
 
-            int[] tmpWidge = { MIN_PANEL_WIDTH-MARGIN_X*2 };
-            shapeTextForm(tmpWidge, MIN_LINE_QTY);
+            int[] tmpWidth = { MIN_PANEL_WIDTH-MARGIN_X*2 };
+            shapeTextForm(tmpWidth, MIN_LINE_QTY);
 
         }
 
@@ -102,8 +102,8 @@ namespace NumberRoute
             shapeTextForm(TextWidth, NeededLineQty);
         }
         public TextForm(int TextWidth, int NeededLineQty) {
-            int[] tmpWidge = { TextWidth };
-            shapeTextForm(tmpWidge, NeededLineQty);
+            int[] tmpWidth = { TextWidth };
+            shapeTextForm(tmpWidth, NeededLineQty);
         }
 
         public TextForm(int[] TextWidth)
@@ -112,15 +112,15 @@ namespace NumberRoute
         }
         public TextForm(int TextWidth)
         {
-            int[] tmpWidge = { TextWidth };
-            shapeTextForm(tmpWidge, MIN_LINE_QTY);
+            int[] tmpWidth = { TextWidth };
+            shapeTextForm(tmpWidth, MIN_LINE_QTY);
         }
         
         public TextForm()
         {
 
-            int[] tmpWidge = { MIN_PANEL_WIDTH - MARGIN_X * 2 };
-            shapeTextForm(tmpWidge, MIN_LINE_QTY);
+            int[] tmpWidth = { MIN_PANEL_WIDTH - MARGIN_X * 2 };
+            shapeTextForm(tmpWidth, MIN_LINE_QTY);
             
         }
 
@@ -158,7 +158,7 @@ namespace NumberRoute
             for (int i = 0; i < TextLabel.Length; i++)
             {
                 TextLabel[i]=new Label[TextWidth.Length];
-                int trancelateX = MARGIN_X;//Rectangle's start pointX
+                int translateX = MARGIN_X;//Rectangle's start pointX
                 for (int j = 0; j < TextLabel[i].Length; j++)
                 {
                     //Create a Text
@@ -166,11 +166,11 @@ namespace NumberRoute
                     if (0 < j)
                     {
                         //if not first Label
-                        trancelateX += TextWidth[j - 1];//trance pointX   Next width
+                        translateX += TextWidth[j - 1];//trance pointX   Next width
                     }
 
                     //Text's Location
-                    this.TextLabel[i][j].Location = new System.Drawing.Point(trancelateX,
+                    this.TextLabel[i][j].Location = new System.Drawing.Point(translateX,
                     MARGIN_Y + BASE_TEXT_HIGHT * i);
                     this.TextLabel[i][j].Size = new System.Drawing.Size(TextWidth[j], BASE_TEXT_HIGHT);
                     this.TextLabel[i][j].Font = new System.Drawing.Font(DEFAULT_FONT_NAME,
@@ -250,17 +250,17 @@ namespace NumberRoute
             if (this.LineQty <= TotalLineQty)
             {
                 //Panel is Full
-                int tmpp;//i+tmpLine
+                int tmpSourceLine;//i+tmpLine
                 int tmpMag;
                 for (int i = 0; i < TextLineQty; i++)
                 {
-                    tmpp = i + tmpLine;
+                    tmpSourceLine = i + tmpLine;
 
-                    if (tmpp < this.LineQty)
+                    if (tmpSourceLine < this.LineQty)
                     {
-                        tmpMag = this.TextLabel[tmpp][0].Height / BASE_TEXT_HIGHT;
+                        tmpMag = this.TextLabel[tmpSourceLine][0].Height / BASE_TEXT_HIGHT;
                         setTextFont(i, tmpMag);
-                        TextLabel[i][0].Text = this.TextLabel[tmpp][0].Text;
+                        TextLabel[i][0].Text = this.TextLabel[tmpSourceLine][0].Text;
                     }
                     else
                     {
@@ -269,10 +269,10 @@ namespace NumberRoute
                         TextLabel[i][0].Text = "";
                     }
                 }
-                int BellowLineQty = TextLineQty - tmpLine;
+                int BelowLineQty = TextLineQty - tmpLine;
 
-                this.setTextFont(BellowLineQty, Magnification);
-                this.TextLabel[BellowLineQty][0].Text = DisplayText;
+                this.setTextFont(BelowLineQty, Magnification);
+                this.TextLabel[BelowLineQty][0].Text = DisplayText;
             }
             else {
 
@@ -340,14 +340,14 @@ namespace NumberRoute
         private void shapeSetTextFont(int LOrder,int COrder,int Magnification,bool Changeable)
         {
             //Set Text Hight Ges
-            int HightPict =
+            int PreMagnification =
             this.TextLabel[LOrder][COrder].Height/ BASE_TEXT_HIGHT;
 
             //Set Text Hight(+Set High Of a Text;In a Text Only)
             if (Changeable)
             {
                 //size Changeable On
-                this.PanelHeight+= BASE_TEXT_HIGHT * (Magnification - HightPict);
+                this.PanelHeight+= BASE_TEXT_HIGHT * (Magnification - PreMagnification);
                 this.Grounding.Size = new System.Drawing.Size(this.PanelWidth, this.PanelHeight);
                 
 
@@ -367,7 +367,7 @@ namespace NumberRoute
                 for (int j = 0; j < this.TextLabel[i].Length; j++) {
                     this.TextLabel[i][j].Location = new System.Drawing.Point
                         (this.TextLabel[i][j].Location.X, this.TextLabel[i][j].Location.Y+
-                        (BASE_TEXT_HIGHT* (Magnification-HightPict)));
+                        (BASE_TEXT_HIGHT* (Magnification-PreMagnification)));
                 }
             }
            

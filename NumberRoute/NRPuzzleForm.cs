@@ -717,15 +717,15 @@ namespace NumberRoute
                 int[] KeyFirst = { 0, NumberQty - 1 };
                 int RandomFirst = MethodsOfNumber.createRandomNumber(SeedValue++, KeyFirst);
 
-                int BranchPlace = 0;
+                int RetryQty = 0;
 
                 for (int j = RandomFirst; j < NumberQty; j++)
                 {
-                    int PreNumber = j + 1;
+                    int NextNumber = j + 1;
 
-                    setNumber(RouteNumber[j][0], RouteNumber[j][1], PreNumber);
+                    setNumber(RouteNumber[j][0], RouteNumber[j][1], NextNumber);
 
-                    if (PreNumber == MAX_DISPLAY_NUMBER)
+                    if (NextNumber == MAX_DISPLAY_NUMBER)
                     {
                         // 表示できる最大の数字で枝の終了
                         break;
@@ -741,8 +741,8 @@ namespace NumberRoute
                         if (getLabelNumber(RouteNumber[j][0], RouteNumber[j][1] - 1) == INITIAL_NUMBER)
                         {
                             AccessCreateRoute = true;
-                            RouteNumber[PreNumber][0] = RouteNumber[j][0];
-                            RouteNumber[PreNumber][1] = RouteNumber[j][1] - 1;
+                            RouteNumber[NextNumber][0] = RouteNumber[j][0];
+                            RouteNumber[NextNumber][1] = RouteNumber[j][1] - 1;
                         }
                     }
                     if (RandomScnd == 2 && 0 <= RouteNumber[j][0] - 1)
@@ -750,8 +750,8 @@ namespace NumberRoute
                         if (getLabelNumber(RouteNumber[j][0] - 1, RouteNumber[j][1]) == INITIAL_NUMBER)
                         {
                             AccessCreateRoute = true;
-                            RouteNumber[PreNumber][0] = RouteNumber[j][0] - 1;
-                            RouteNumber[PreNumber][1] = RouteNumber[j][1];
+                            RouteNumber[NextNumber][0] = RouteNumber[j][0] - 1;
+                            RouteNumber[NextNumber][1] = RouteNumber[j][1];
                         }
                     }
                     if (RandomScnd == 3 && RouteNumber[j][1] + 1 <= MaxPosition)
@@ -759,8 +759,8 @@ namespace NumberRoute
                         if (getLabelNumber(RouteNumber[j][0], RouteNumber[j][1] + 1) == INITIAL_NUMBER)
                         {
                             AccessCreateRoute = true;
-                            RouteNumber[PreNumber][0] = RouteNumber[j][0];
-                            RouteNumber[PreNumber][1] = RouteNumber[j][1] + 1;
+                            RouteNumber[NextNumber][0] = RouteNumber[j][0];
+                            RouteNumber[NextNumber][1] = RouteNumber[j][1] + 1;
                         }
                     }
                     if (RandomScnd == 4 && RouteNumber[j][0] + 1 <= MaxPosition)
@@ -768,20 +768,20 @@ namespace NumberRoute
                         if (getLabelNumber(RouteNumber[j][0] + 1, RouteNumber[j][1]) == INITIAL_NUMBER)
                         {
                             AccessCreateRoute = true;
-                            RouteNumber[PreNumber][0] = RouteNumber[j][0] + 1;
-                            RouteNumber[PreNumber][1] = RouteNumber[j][1];
+                            RouteNumber[NextNumber][0] = RouteNumber[j][0] + 1;
+                            RouteNumber[NextNumber][1] = RouteNumber[j][1];
                         }
                     }
                     if (!AccessCreateRoute)
                     {
-                        if (BranchPlace >= 10)
+                        if (RetryQty >= 10)
                         {
                             break;
                         }
                         else
                         {
                             j--;
-                            BranchPlace++;
+                            RetryQty++;
                         }
                     }
                 }

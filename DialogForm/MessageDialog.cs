@@ -463,7 +463,7 @@ namespace ZalnoVan {
               || LocationNumber == LOCATION_LM
               || LocationNumber == LOCATION_LB) {
         //ディスプレイの左端にあわせる
-        LocationX = 10;
+        LocationX = MARGIN;
       } else if (LocationNumber == LOCATION_CT
               || LocationNumber == LOCATION_CM
               || LocationNumber == LOCATION_CB) {
@@ -473,7 +473,7 @@ namespace ZalnoVan {
               || LocationNumber == LOCATION_RM
               || LocationNumber == LOCATION_RB) {
         //ディスプレイの右端にあわせる
-        LocationX = ScrWidth - (DialogWidth + 10);
+        LocationX = ScrWidth - (DialogWidth + MARGIN);
       } else {
         //それ以外はずらしありで指定値への変更
         LocationX = LocationNumber;
@@ -488,7 +488,7 @@ namespace ZalnoVan {
               || LocationNumber == LOCATION_CT
               || LocationNumber == LOCATION_RT) {
         //ディスプレイの真上にあわせる
-        LocationY = 10;
+        LocationY = MARGIN;
       } else if (LocationNumber == LOCATION_LM
               || LocationNumber == LOCATION_CM
               || LocationNumber == LOCATION_RM) {
@@ -498,7 +498,7 @@ namespace ZalnoVan {
               || LocationNumber == LOCATION_CB
               || LocationNumber == LOCATION_RB) {
         //ディスプレイの真下にあわせる
-        LocationY = ScrHeight - (DialogHeight + 10);
+        LocationY = ScrHeight - (DialogHeight + MARGIN);
       } else {
         //それ以外はずらしありで指定値への変更
         LocationY = LocationNumber;

@@ -350,85 +350,85 @@ namespace NumberRoute
         private void shapeShowDialog(bool Enable, int LocationNumber)
         {
             // [宣言する()]<親>
-            // int||AVAX_X , LOC_X , AVAX_Y , LOC_Y||
-            int AVAX_X, LOC_X, AVAX_Y, LOC_Y;
+            // int||ScrWidth , LocationX , ScrHeight , LocationY||
+            int ScrWidth, LocationX, ScrHeight, LocationY;
 
             // {Rectangle} = Screen.GetWorkingArea(Form)
-            Rectangle SCR = Screen.GetWorkingArea(this);
-            // {AVAX_X} = Rectangle.Width{}
-            AVAX_X = SCR.Width;
-            // {AVAX_Y} = Screen.GetWorkingArea(Form).Height{}
-            AVAX_Y = Screen.GetWorkingArea(this).Height;
+            Rectangle ScreenRect = Screen.GetWorkingArea(this);
+            // {ScrWidth} = Rectangle.Width{}
+            ScrWidth = ScreenRect.Width;
+            // {ScrHeight} = Screen.GetWorkingArea(Form).Height{}
+            ScrHeight = Screen.GetWorkingArea(this).Height;
 
-            // {LOC_X} = {AVAX_X}
-            LOC_X = AVAX_X;
+            // {LocationX} = {ScrWidth}
+            LocationX = ScrWidth;
             // [if(){}elseif(){}elseif(){}elseif(){}else{}]<->
             // if({LocationNumber == 0})
             if (LocationNumber == 0)
             {
-                // {LOC_X} = 0
-                LOC_X = 0;
+                // {LocationX} = 0
+                LocationX = 0;
             }
             // elseif({LocationNumber == LOCATION_LT || LocationNumber == LOCATION_LM || LocationNumber == LOCATION_LB})
             else if (LocationNumber == LOCATION_LT || LocationNumber == LOCATION_LM || LocationNumber == LOCATION_LB)
             {
-                // {LOC_X} = 10
-                LOC_X = 10;
+                // {LocationX} = MARGIN
+                LocationX = MARGIN;
             }
             // elseif({LocationNumber == LOCATION_CT || LocationNumber == LOCATION_CM || LocationNumber == LOCATION_CB})
             else if (LocationNumber == LOCATION_CT || LocationNumber == LOCATION_CM || LocationNumber == LOCATION_CB)
             {
-                // {LOC_X} = ({AVAX_X} - DialogWidth) / 2
-                LOC_X = (AVAX_X - DialogWidth) / 2;
+                // {LocationX} = ({ScrWidth} - DialogWidth) / 2
+                LocationX = (ScrWidth - DialogWidth) / 2;
             }
             // elseif({LocationNumber == LOCATION_RT || LocationNumber == LOCATION_RM || LocationNumber == LOCATION_RB})
             else if (LocationNumber == LOCATION_RT || LocationNumber == LOCATION_RM || LocationNumber == LOCATION_RB)
             {
-                // {LOC_X} = {AVAX_X} - (DialogWidth + 10)
-                LOC_X = AVAX_X - (DialogWidth + 10);
+                // {LocationX} = {ScrWidth} - (DialogWidth + MARGIN)
+                LocationX = ScrWidth - (DialogWidth + MARGIN);
             }
             // else
             else
             {
-                // {LOC_X} = LocationNumber
-                LOC_X = LocationNumber;
+                // {LocationX} = LocationNumber
+                LocationX = LocationNumber;
             }
 
-            // {LOC_Y} = {AVAX_Y}
-            LOC_Y = AVAX_Y;
+            // {LocationY} = {ScrHeight}
+            LocationY = ScrHeight;
             // [if(){}elseif(){}elseif(){}elseif(){}else{}]<->
             // if({LocationNumber == 0})
             if (LocationNumber == 0)
             {
-                // {LOC_Y} = 0
-                LOC_Y = 0;
+                // {LocationY} = 0
+                LocationY = 0;
             }
             // elseif({LocationNumber == LOCATION_LT || LocationNumber == LOCATION_CT || LocationNumber == LOCATION_RT})
             else if (LocationNumber == LOCATION_LT || LocationNumber == LOCATION_CT || LocationNumber == LOCATION_RT)
             {
-                // {LOC_Y} = 10
-                LOC_Y = 10;
+                // {LocationY} = MARGIN
+                LocationY = MARGIN;
             }
             // elseif({LocationNumber == LOCATION_LM || LocationNumber == LOCATION_CM || LocationNumber == LOCATION_RM})
             else if (LocationNumber == LOCATION_LM || LocationNumber == LOCATION_CM || LocationNumber == LOCATION_RM)
             {
-                // {LOC_Y} = ({AVAX_Y} - DialogHeight) / 2
-                LOC_Y = (AVAX_Y - DialogHeight) / 2;
+                // {LocationY} = ({ScrHeight} - DialogHeight) / 2
+                LocationY = (ScrHeight - DialogHeight) / 2;
             }
             // elseif({LocationNumber == LOCATION_LB || LocationNumber == LOCATION_CB || LocationNumber == LOCATION_RB})
             else if (LocationNumber == LOCATION_LB || LocationNumber == LOCATION_CB || LocationNumber == LOCATION_RB)
             {
-                // {LOC_Y} = {AVAX_Y} - (DialogHeight + 10)
-                LOC_Y = AVAX_Y - (DialogHeight + 10);
+                // {LocationY} = {ScrHeight} - (DialogHeight + MARGIN)
+                LocationY = ScrHeight - (DialogHeight + MARGIN);
             }
             // else
             else
             {
-                // {LOC_Y} = LocationNumber
-                LOC_Y = LocationNumber;
+                // {LocationY} = LocationNumber
+                LocationY = LocationNumber;
             }
-            // Form.Location(){LOC_X , LOC_Y}
-            Location = new Point(LOC_X, LOC_Y);
+            // Form.Location(){LocationX , LocationY}
+            Location = new Point(LocationX, LocationY);
             // Form.Visible(){Enable}
             Visible = Enable;
             // </親>[]

@@ -17,24 +17,24 @@ namespace NumberRoute
         {
             // [宣言する()]<親>
             // {StreamReader}
-            StreamReader PRI_FILE = new StreamReader(PRIME_FILE);
+            StreamReader PrimeFile = new StreamReader(PRIME_FILE);
             // {String} = ""
-            String STRING = "";
+            String PrimeText = "";
             // [繰り返す()]<子>
             // loop{0 <= StreamReader.Peek(){}}
-            for (; 0 <= PRI_FILE.Peek(); )
+            for (; 0 <= PrimeFile.Peek(); )
             {
-                // String||STRING||={STRING}+StreamReader.ReadLine(){}
-                STRING = STRING + PRI_FILE.ReadLine();
+                // String||PrimeText||={PrimeText}+StreamReader.ReadLine(){}
+                PrimeText = PrimeText + PrimeFile.ReadLine();
             }
             // </子>[]
             // StreamReader.Close(){}
-            PRI_FILE.Close();
+            PrimeFile.Close();
 
             // {String[]} = String.Split(){','}
-            String[] PRIME = STRING.Split(',');
+            String[] PrimeList = PrimeText.Split(',');
             // {int[]} = {int , NumberQty}
-            int[] PRINUM = new int[NumberQty];
+            int[] PrimeNumber = new int[NumberQty];
             // {Count} = 0
             int Count = 0;
             // {SeedValue} = {Environment.TickCount}{}
@@ -44,14 +44,14 @@ namespace NumberRoute
             for (; Count < NumberQty; Count++)
             {
                 // {RandomNum} = createRandomNumber({SeedValue++} , {String[].Length - 1}){}
-                int RandomNum = createRandomNumber(SeedValue++, new int[] { PRIME.Length - 1 });
-                // {PRINUM[Count]} = Int32.Parse(String[RandomNum]){}
-                PRINUM[Count] = Int32.Parse(PRIME[RandomNum]);
+                int RandomNum = createRandomNumber(SeedValue++, new int[] { PrimeList.Length - 1 });
+                // {PrimeNumber[Count]} = Int32.Parse(String[RandomNum]){}
+                PrimeNumber[Count] = Int32.Parse(PrimeList[RandomNum]);
             }
             // </子>[]
 
             // [呼び出す()]<cs:return>
-            return PRINUM;
+            return PrimeNumber;
             // </cs:呼び出す>
             // </親>[]
         }
@@ -80,11 +80,9 @@ namespace NumberRoute
         // public static int||getOddResidue||int Number
         public static int getOddResidue(int Number)
         {
-            // {int} = getResidue(2, Number)
-            int Odd = getResidue(2, Number);
             // [呼び出す()]<->
-            // return{Odd}
-            return Odd;
+            // return{getResidue(2, Number)}
+            return getResidue(2, Number);
         }
 
         // |スコープ修飾子||データ型||メソッド名||[引数1] , [引数2] , …||
@@ -92,7 +90,7 @@ namespace NumberRoute
         public static int getResidue(int Mod, int Number)
         {
             // {int} = (int)(Number / Mod){} * Mod
-            int Multiple = (int)Math.Floor((double)Number / (double)Mod) * Mod;
+            int Multiple = (int)Math.Floor((double)Number / Mod) * Mod;
             // {int} = Number - {int}
             int Residue = Number - Multiple;
             // [呼び出す()]<->
@@ -112,29 +110,21 @@ namespace NumberRoute
         // public static int||createRandomNumber||int[] BoundaryValue
         public static int createRandomNumber(int[] BoundaryValue)
         {
-            // [宣言する()]<親>
-            // {int} = {Environment.TickCount}{}
-            int SVal = Environment.TickCount;
-            // {}
-            int[] BVal = BoundaryValue;
             // [初期化する()]<子>
-            return shapeCreateRandomNumber(SVal, BVal);
+            return shapeCreateRandomNumber(Environment.TickCount, BoundaryValue);
             // </子>[]
-            // </親>[]
         }
         // |スコープ修飾子||データ型||メソッド名||[引数1] , [引数2] , …||
         // public static int||createRandomNumber||int BoundaryValue
         public static int createRandomNumber(int BoundaryValue)
         {
             // [宣言する()]<親>
-            // {int} = {Environment.TickCount}{}
-            int SVal = Environment.TickCount;
             // {}
             int[] BVal = new int[1];
             // {} = {BoundaryValue}
             BVal[0] = BoundaryValue;
             // [初期化する()]<子>
-            return shapeCreateRandomNumber(SVal, BVal);
+            return shapeCreateRandomNumber(Environment.TickCount, BVal);
             // </子>[]
             // </親>[]
         }
@@ -172,7 +162,7 @@ namespace NumberRoute
         {
             // [宣言する()]<子>
             // {String} = Number.ToString(){}
-            String BString = Number.ToString();
+            String NumberString = Number.ToString();
             // {int} = 10
             int Digit = 10;
             // [for(){}]<->
@@ -183,15 +173,15 @@ namespace NumberRoute
                 // if({0 <= Number && Number < Digit})
                 if (0 <= Number && Number < Digit)
                 {
-                    // {BString} = {BString}.Insert(0 , 0){}
-                    BString = BString.Insert(0, "0");
+                    // {NumberString} = {NumberString}.Insert(0 , 0){}
+                    NumberString = NumberString.Insert(0, "0");
                 }
                 // {Digit} = 10 * {Digit}
                 Digit = 10 * Digit;
             }
             // [呼び出す()]<->
             // return{}
-            return BString;
+            return NumberString;
             // </子>[]
         }
 
@@ -227,8 +217,8 @@ namespace NumberRoute
             // for({Count < Digit} ; {Count++})
             for (; Count < Digit; Count++)
             {
-                // {int[Count]} = {CalcNumber} - (int)Math.Floor((double)({CalcNumber} / 10 * 10)){}
-                Digits[Count] = CalcNumber - (int)Math.Floor((double)(CalcNumber / 10 * 10));
+                // {int[Count]} = {CalcNumber} - {CalcNumber} / 10 * 10
+                Digits[Count] = CalcNumber - CalcNumber / 10 * 10;
                 // [if(){}elseif(){}elseif(){}elseif(){}elseif(){}elseif(){}elseif(){}elseif(){}elseif(){}elseif(){}else{}]<->
                 // if({{int[Count]} < 0})
                 if (Digits[Count] < 0)
@@ -302,8 +292,8 @@ namespace NumberRoute
                     // {String[Count]} = "？"
                     Widths[Count] = "？";
                 }
-                // {CalcNumber} = (int){CalcNumber / 10}{}
-                CalcNumber = (int)Math.Floor((double)(CalcNumber / 10));
+                // {CalcNumber} = {CalcNumber / 10}
+                CalcNumber = CalcNumber / 10;
             }
             // {Count} = 0
             Count = 0;
@@ -326,8 +316,8 @@ namespace NumberRoute
         public static int[][] solvePrimeFactor(int Number)
         {
             // [初期化する()]<子>
-            // double||Treasure||={Number}
-            double Treasure = Number;
+            // double||StepNumber||={Number}
+            double StepNumber = Number;
             // double||Divisor||=1.0
             double Divisor = 1;
 
@@ -339,24 +329,24 @@ namespace NumberRoute
             int[] Exponents = new int[Number];
 
             // {bool}
-            bool bl;
+            bool SuccessDecomposition;
 
-            // while((Treasure)!=1)
-            while (Treasure != 1)
+            // while((StepNumber)!=1)
+            while (StepNumber != 1)
             {
                 // {Divisor++}
                 Divisor++;
                 // {Exponents[Position]} = 1
                 Exponents[Position] = 1;
                 // {bool} = false
-                bl = false;
-                // while(Math.Ceiling({Treasure / Divisor}) == Math.Floor({Treasure / Divisor}))
-                while (Math.Ceiling(Treasure / Divisor) == Math.Floor(Treasure / Divisor))
+                SuccessDecomposition = false;
+                // while(Math.Ceiling({StepNumber / Divisor}) == Math.Floor({StepNumber / Divisor}))
+                while (Math.Ceiling(StepNumber / Divisor) == Math.Floor(StepNumber / Divisor))
                 {
-                    bl = true;
+                    SuccessDecomposition = true;
 
-                    // {Treasure} = Math.Floor({Treasure / Divisor})
-                    Treasure = Math.Floor((Treasure / Divisor));
+                    // {StepNumber} = Math.Floor({StepNumber / Divisor})
+                    StepNumber = Math.Floor((StepNumber / Divisor));
                     // if ({Primes[Position]} == (int){Divisor}) {{Exponents[Position]++} }
                     if (Primes[Position] == (int)Divisor)
                     {
@@ -368,8 +358,8 @@ namespace NumberRoute
                         Primes[Position] = (int)Divisor;
                     }
                 }
-                // if (bl == true) {{Position++} }
-                if (bl == true)
+                // if (SuccessDecomposition == true) {{Position++} }
+                if (SuccessDecomposition == true)
                 {
                     Position++;
                 }
@@ -408,44 +398,44 @@ namespace NumberRoute
         {
             // [初期化する()]<子>
             // {int #1} = 1
-            int MaximumEvolacibility = 1;
+            int MaximumSquareRoot = 1;
             // {int #2} = Number
             int MaximumNumber = Number;
 
             // [for(){}]<->
             // for({int #3} = 1 ; {Math.Pow(double {#3} , (double)2) <= Math.Abs({Number})} ; {#3++})
-            for (int Count = 1; Math.Pow((double)Count, (double)2) <= Math.Abs(Number); Count++)
+            for (int Count = 1; Math.Pow(Count, 2) <= Math.Abs(Number); Count++)
             {
                 // [if(){}]<->
                 // if({{Math.Floor(Math.Abs({Number}) / {#3 ^ 2}) == Math.Abs({Number}) / {#3 ^ 2}}})
-                if (Math.Floor(Math.Abs(Number) / Math.Pow((double)Count, (double)2)) == Math.Abs(Number) / Math.Pow((double)Count, (double)2))
+                if (Math.Floor(Math.Abs(Number) / Math.Pow(Count, 2)) == Math.Abs(Number) / Math.Pow(Count, 2))
                 {
                     // {#1} = {#3}
-                    MaximumEvolacibility = Count;
+                    MaximumSquareRoot = Count;
                     // [if(){}else{}]<->
                     // if({Number < 0})
                     if (Number < 0)
                     {
                         // {#2} = Math.Abs({Number}) / {#3 ^ 2} * {-1}
-                        MaximumNumber = (int)(Math.Abs(Number) / Math.Pow((double)Count, (double)2)) * -1;
+                        MaximumNumber = (int)(Math.Abs(Number) / Math.Pow(Count, 2)) * -1;
                     }
                     // else
                     else
                     {
                         // {#2} = Math.Abs({Number}) / {#3 ^ 2}
-                        MaximumNumber = (int)(Math.Abs(Number) / Math.Pow((double)Count, (double)2));
+                        MaximumNumber = (int)(Math.Abs(Number) / Math.Pow(Count, 2));
                     }
                 }
             }
 
             // [宣言する()]<子>
             // {int[] #3} = {#1 , #2}
-            int[] DoublePosition = new int[2];
-            DoublePosition[0] = MaximumEvolacibility;
-            DoublePosition[1] = MaximumNumber;
+            int[] RootNumber = new int[2];
+            RootNumber[0] = MaximumSquareRoot;
+            RootNumber[1] = MaximumNumber;
 
             // [呼び出す()]<cs:return>
-            return DoublePosition;
+            return RootNumber;
             // </cs:呼び出す>
         }
 
@@ -455,7 +445,7 @@ namespace NumberRoute
         {
             // [宣言する()]<親>
             // {int[]} = int[2]^{Numerator , Denominator}
-            int[] DoublePosision = { Numerator, Denominator };
+            int[] Fraction = { Numerator, Denominator };
             // {int} = {1}
             int Divisor = 1;
 
@@ -475,12 +465,12 @@ namespace NumberRoute
             }
 
             // {Numerator}
-            DoublePosision[0] = Numerator / Divisor;
+            Fraction[0] = Numerator / Divisor;
             // {Denominator}
-            DoublePosision[1] = Denominator / Divisor;
+            Fraction[1] = Denominator / Divisor;
 
             // [呼び出す()]<-> return{}
-            return DoublePosision;
+            return Fraction;
         }
 
         // |スコープ修飾子||データ型||メソッド名||[引数1] , [引数2] , …||

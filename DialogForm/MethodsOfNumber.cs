@@ -42,10 +42,10 @@ namespace ZalnoVan {
       for (int Order = 0; Order < NumberQty; Order++) {
 
         //乱数を生成し、リストの番号を決定する。
-        int Ramdom = createRandomNumber(SeedValue++, new int[] { adPrimeList.Length - 1 });
+        int RandomOrder = createRandomNumber(SeedValue++, new int[] { adPrimeList.Length - 1 });
 
         //乱数に対応した素数を決定し、素数格納変数に格納する。
-        PrimeNumber[Order] = int.Parse(adPrimeList[Ramdom]);
+        PrimeNumber[Order] = int.Parse(adPrimeList[RandomOrder]);
       }
       return(PrimeNumber);
     }
@@ -102,7 +102,7 @@ namespace ZalnoVan {
     /// <param name="Number">対象とする数</param>
     public static int getResidue(int Mod, int Number)
     {
-      int Part = (int)Math.Floor((double)Number / (double)Mod) * Mod;
+      int Part = (int)Math.Floor((double)Number / Mod) * Mod;
       int RetNumber = Number - Part;
       return(RetNumber);
     }
@@ -251,7 +251,7 @@ namespace ZalnoVan {
         
         //10で割って1の位を求める。
         SeparateNumber[Order] = Work
-          - (int)Math.Floor(Work / 10 * 10d);
+          - Work / 10 * 10;
         
         //求めた格納した値を使って、全角表記を探して戻り値用の配列に格納する
         if (SeparateNumber[Order] < 0) {
@@ -283,7 +283,7 @@ namespace ZalnoVan {
         }
         
         //1の桁を切り捨て、1つ桁が上がった時点でループを再開する。
-        Work = (int)Math.Floor((double)(Work / 10));
+        Work = Work / 10;
       }
 
       //戻り値用の文字列を作成し、桁はそのままで戻り配列の逆の順に代入する。
@@ -304,7 +304,7 @@ namespace ZalnoVan {
     public static int[][] solvePrimeFactor(int Number)
     {
       //計算用の刻み数を格納
-      double StepNumeber = Number;
+      double StepNumber = Number;
       //素因数を格納する
       double PrimeNumber = 1;
       //引数の数が素因数で分解できた回数（戻り値変数の格納先に用いる）
@@ -315,7 +315,7 @@ namespace ZalnoVan {
       bool flagSuccessDecomposition;   //素因数分解成功のフラグ
 
       //引数の数が「１」になるまで
-      while (StepNumeber != 1) {
+      while (StepNumber != 1) {
         //素因数の数を刻む。
         PrimeNumber++;
         //一度刻んだら、乗数部に1を入れておく。
@@ -324,12 +324,12 @@ namespace ZalnoVan {
         flagSuccessDecomposition = false;
         
         //1. 刻んだ素因数で素因数分解ができるなら
-        while (Math.Ceiling(StepNumeber / PrimeNumber)
-            == Math.Floor(StepNumeber / PrimeNumber)) {
+        while (Math.Ceiling(StepNumber / PrimeNumber)
+            == Math.Floor(StepNumber / PrimeNumber)) {
           //2. 素因数分解ができたら、真にしておく。
           flagSuccessDecomposition = true;
           //3. 素因数分解を行い、作業用数値に代入する。
-          StepNumeber = Math.Floor(StepNumeber / PrimeNumber);
+          StepNumber = Math.Floor(StepNumber / PrimeNumber);
           //4. 素因数分解の回数に対応させて
           //  4-1. 前回刻んだ素因数と、今回の素因数とが同じなら
           //         1は、素数の積では表されないので判定が必要
@@ -349,15 +349,15 @@ namespace ZalnoVan {
       }
 
       //戻り値変数
-      int[][] PMN = new int[DecompositionCount][];
+      int[][] MultipliedPrime = new int[DecompositionCount][];
 
       //戻り値変数に、素因数の数と、乗数部の数とを格納する。
       for (int Step = 0; Step < DecompositionCount; Step++) {
-        PMN[Step] = new int[2];
-        PMN[Step][0] = PrimeFactor[Step];
-        PMN[Step][1] = Multiplier [Step];
+        MultipliedPrime[Step] = new int[2];
+        MultipliedPrime[Step][0] = PrimeFactor[Step];
+        MultipliedPrime[Step][1] = Multiplier [Step];
       }
-      return(PMN);
+      return(MultipliedPrime);
     }
 
     /// <summary>

@@ -106,32 +106,32 @@ namespace ZalnoVan
 
             // フォームのイベント
             MainForm.ExecutionEvent += Commands_ExecutionEvent_MainForm;   // コマンドパネルの実行ボタンが押された時のイベント
-            MainForm.FormClosing    += (o, ah) => { Environment.Exit(0); }; // フォームを閉じられた時に終了
+            MainForm.FormClosing    += (o, ea) => { Environment.Exit(0); }; // フォームを閉じられた時に終了
 
             // 各ダイアログのイベント
-            SystemSizeMessage.ReplyEvent    += (o, ah) => { if (SystemSizeMessage.SelectReply == 0)
+            SystemSizeMessage.ReplyEvent    += (o, ea) => { if (SystemSizeMessage.SelectReply == 0)
                                                                 { Environment.Exit(0); } };                 // 了解/はい>プログラムの終了
-            SystemSizeMessage.FormClosing   += (o, ah) => { Environment.Exit(0); };                             // ダイアログを閉じられた時に終了
+            SystemSizeMessage.FormClosing   += (o, ea) => { Environment.Exit(0); };                             // ダイアログを閉じられた時に終了
 
-            AlreadyMessage.ReplyEvent       += (o, ah) => { if (AlreadyMessage.SelectReply == 0)
+            AlreadyMessage.ReplyEvent       += (o, ea) => { if (AlreadyMessage.SelectReply == 0)
                                                                 { if (MethodsOfFile.existFile(ACTIVATION_PROGRAM))
                                                                     { System.Diagnostics.Process.Start(ACTIVATION_PROGRAM); }
                                                                   Environment.Exit(0); } };                 // 了解/はい>NumberRouteプログラムを実行して終了
-            AlreadyMessage.FormClosing      += (o, ah) => { AlreadyMessage.showDialog(false); };                // ダイアログを閉じられた時に自動閉じ無しの指定で開く
+            AlreadyMessage.FormClosing      += (o, ea) => { AlreadyMessage.showDialog(false); };                // ダイアログを閉じられた時に自動閉じ無しの指定で開く
 
-            CreateFileMessage.ReplyEvent    += (o, ah) => { if (CreateFileMessage.SelectReply == 0)
+            CreateFileMessage.ReplyEvent    += (o, ea) => { if (CreateFileMessage.SelectReply == 0)
                                                                 { if (MethodsOfFile.existFile(ACTIVATION_PROGRAM))
                                                                     { System.Diagnostics.Process.Start(ACTIVATION_PROGRAM); }
                                                                   Environment.Exit(0); } };                 // 了解/はい>NumberRouteプログラムを実行して終了
-            CreateFileMessage.FormClosing   += (o, ah) => { CreateFileMessage.showDialog(false); };             // ダイアログを閉じられた時に自動閉じ無しの指定で開く
+            CreateFileMessage.FormClosing   += (o, ea) => { CreateFileMessage.showDialog(false); };             // ダイアログを閉じられた時に自動閉じ無しの指定で開く
 
-            CannotCreateFileMessage.ReplyEvent += (o, ah) => { if (CannotCreateFileMessage.SelectReply == 0)
+            CannotCreateFileMessage.ReplyEvent += (o, ea) => { if (CannotCreateFileMessage.SelectReply == 0)
                                                                     { CannotCreateFileMessage.showDialog(false); } };
-            CannotCreateFileMessage.FormClosing+= (o, ah) => { CannotCreateFileMessage.showDialog(false); };            // ダイアログを閉じられた時に自動閉じ無しの指定で開く
+            CannotCreateFileMessage.FormClosing+= (o, ea) => { CannotCreateFileMessage.showDialog(false); };            // ダイアログを閉じられた時に自動閉じ無しの指定で開く
 
-            UnsuccessMessage.ReplyEvent += (o, ah) => { if (UnsuccessMessage.SelectReply == 0)
+            UnsuccessMessage.ReplyEvent += (o, ea) => { if (UnsuccessMessage.SelectReply == 0)
                                                             { UnsuccessMessage.showDialog(false); } };
-            UnsuccessMessage.FormClosing+= (o, ah) => { UnsuccessMessage.showDialog(false); };                  // ダイアログを閉じられた時に自動閉じ無しの指定で開く
+            UnsuccessMessage.FormClosing+= (o, ea) => { UnsuccessMessage.showDialog(false); };                  // ダイアログを閉じられた時に自動閉じ無しの指定で開く
 
             /// 表示レベルの決定/表示レベルに応じたフォーム表示
             if (ScreenWidth < MainForm.Width  + MARGIN * 2 ||

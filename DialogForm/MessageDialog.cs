@@ -535,14 +535,14 @@ namespace ZalnoVan {
     {
       #region ボタンの返事だけSelect_Replyに代入
       //ローカル変数を作成
-      Button strObject = (Button)o;
-      if (strObject == OkReply) {
+      Button ReplyButton = (Button)o;
+      if (ReplyButton == OkReply) {
         //「ボタンの数が１つ」の識別数
         SelectReply = 0;
-      } else if (strObject == YesReply) {
+      } else if (ReplyButton == YesReply) {
         //「はい」ボタンの識別数
         SelectReply = 1;
-      } else if (strObject == NoReply) {
+      } else if (ReplyButton == NoReply) {
         //「いいえ」ボタンの識別数
         SelectReply = 2;
       }

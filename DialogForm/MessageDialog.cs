@@ -559,13 +559,13 @@ namespace ZalnoVan {
     }
 
     /// <summary>
-    /// ダイアログボックスを終了しないようにする
+    /// ユーザが閉じた時はダイアログボックスを終了しないようにする
     /// </summary>
     /// <param name="o">アクセッサを制御するプロパティ</param>
     /// <param name="cea">キャンセルイベント等を制御する値</param>
-    private void MessageDialog_FormClosing(object o, CancelEventArgs cea)
+    private void MessageDialog_FormClosing(object o, FormClosingEventArgs cea)
     {
-      cea.Cancel = true;
+      cea.Cancel = (cea.CloseReason == CloseReason.UserClosing);
     }
     #endregion
   }

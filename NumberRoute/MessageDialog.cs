@@ -476,11 +476,11 @@ namespace NumberRoute
         // ・－－イベント処理の定義－－・
         // [イベント],[名前],[引数１],[引数２],[引数３]<親>
         // |スコープ修飾子||データ型||メソッド名||[引数1] , [引数2] , …||
-        // private void||MessageDialog_FormClosing||object Sender, CancelEventArgs Event
-        private void MessageDialog_FormClosing(Object Sender, CancelEventArgs Event)
+        // private void||MessageDialog_FormClosing||object Sender, FormClosingEventArgs Event
+        private void MessageDialog_FormClosing(Object Sender, FormClosingEventArgs Event)
         {
-            // CancelEventArgs.Cancel(){true}
-            Event.Cancel = true;
+            // FormClosingEventArgs.Cancel(){CloseReason == UserClosing}
+            Event.Cancel = (Event.CloseReason == CloseReason.UserClosing);
             // </親>[]
         }
     }
